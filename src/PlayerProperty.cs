@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayerProperty : MonoBehaviour
+{
+	public int spd;
+	public int STATE;
+}

@@ -1,0 +1,8 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PlayerTankObjControl : MonoBehaviour
+{
+	public GameObject speedUpEffect;
+}

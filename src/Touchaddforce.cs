@@ -1,0 +1,9 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class Touchaddforce : MonoBehaviour
+{
+	public bool is_speedup;
+	public int tankspd;
+}
