@@ -162,6 +162,19 @@ public class JobTests
 	}
 
 	[Fact]
+	public void TestAddTypeNumAsksAndTellsTheGameServer()
+	{
+		TestAddTypeNum web = new GameObject("web").AddComponent<TestAddTypeNum>();
+		web.StartCoroutine(web.CheckUpdate());
+		Assert.Null(web.GetNewVersion());
+		GameServer.Start("2.1");
+		web.StartCoroutine(web.CheckUpdate());
+		Assert.Equal("2.1", web.GetNewVersion());
+		web.StartCoroutine(web.Typeis("Mini"));
+		Assert.Equal(1, GameServer.counts["Mini"]);
+	}
+
+	[Fact]
 	public void TestStartServerStartsTheNetworkServerOnce()
 	{
 		new GameObject("server").AddComponent<TestStartServer>().@bool = true;
