@@ -74,7 +74,7 @@ for (int frame = 0; frame <= 420; frame++)
 	if (frame % 30 == 0)
 	{
 		string state = shown == null ? "none" : (shown.GetComponentsInChildren<Renderer>().All(r => r.enabled) ? "shown" : "hidden") + $", scale {shown.transform.localScale.x}, bar z {barZ}, {flips} flips";
-		Console.WriteLine($"t={frame / 60f:f2} speed {speedUp.touchaddforce.tankspd} {speedUp.touchaddforce.is_speedup}, effect {state}, flying y {plane.transform.position.y:f2}");
+		Console.WriteLine($"t={frame / 60f:f2} speed {speedUp.touchaddforce.tankspd} is_speedup {speedUp.touchaddforce.is_speedup}, effect {state}, flying y {plane.transform.position.y:f2}");
 		flips = 0;
 	}
 }
