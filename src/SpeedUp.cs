@@ -31,6 +31,8 @@ public class SpeedUp : MonoBehaviour
 			// Flying units get no effect object, so speedUpEffectObj stays null for them.
 			if (this.feiJiControl == null)
 			{
+				if (this.speedUpEffectObj != null)
+					UnityEngine.Object.Destroy(this.speedUpEffectObj);
 				this.speedUpEffectObj = ((GameObject)UnityEngine.Object.Instantiate(this.playerTankObjControl.speedUpEffect, this.speedUpEffectPoint.position, this.speedUpEffectPoint.rotation));
 				this.speedUpEffectObj.name = "SpeedUpEffect";
 				this.speedUpEffectObj.transform.parent = this.speedUpEffectPoint;
@@ -39,8 +41,6 @@ public class SpeedUp : MonoBehaviour
 			// on every boost.
 			if (this.ownHideSkill == null && this.ownLargenSkill == null && this.ownMinifySkill == null && this.ownLevitationSkill == null)
 				this.CheckOwnSkill();
-			// Hide, Minify and Levitation branches use speedUpEffectObj without a null check, so
-			// they expect the effect to exist.
 			this.CheckSkillState();
 		}
 		// Expires once five seconds have passed since the boost started; retriggering resets the
@@ -115,7 +115,7 @@ public class SpeedUp : MonoBehaviour
 		string skillName = this.ownWhatSkill;
 		if (skillName == "Hide")
 		{
-			if (this.ownHideSkill.bool2 == flag)
+			if (this.ownHideSkill.bool2 == flag && this.speedUpEffectObj != null)
 			{
 				foreach (Renderer effectRenderer in this.speedUpEffectObj.GetComponentsInChildren<Renderer>())
 				{
@@ -134,7 +134,7 @@ public class SpeedUp : MonoBehaviour
 			{
 				if (skillName == "Minify")
 				{
-					if (this.ownMinifySkill.STATE == 2)
+					if (this.ownMinifySkill.STATE == 2 && this.speedUpEffectObj != null)
 					{
 						this.speedUpEffectObj.transform.localScale = new Vector3(1f, 1f, 1f);
 					}
@@ -143,7 +143,7 @@ public class SpeedUp : MonoBehaviour
 				{
 					if (skillName == "Levitation")
 					{
-						if (this.ownLevitationSkill.STATE == 2)
+						if (this.ownLevitationSkill.STATE == 2 && this.speedUpEffectObj != null)
 						{
 							foreach (Renderer effectRenderer in this.speedUpEffectObj.GetComponentsInChildren<Renderer>())
 							{

@@ -26,6 +26,7 @@ public class TestAddTypeNum : MonoBehaviour
 		yield return wUpdate;
 		if (wUpdate.error != null)
 		{
+			wUpdate.Dispose();
 			yield break;
 		}
 		this.newVersion = wUpdate.data;
@@ -56,6 +57,7 @@ public class TestAddTypeNum : MonoBehaviour
 		yield return w;
 		if (w.error != null)
 		{
+			w.Dispose();
 			yield break;
 		}
 		w.Dispose();

@@ -127,6 +127,7 @@ public class JobTests
 		SpeedUp flying = Tank(), hide = Tank(), largen = Tank(), minify = Tank(), levitation = Tank();
 		flying.gameObject.AddComponent<Rigidbody>();
 		flying.feiJiControl = flying.gameObject.AddComponent<FeiJiControl>();
+		flying.gameObject.AddComponent<Hide>().bool2 = true;
 		hide.gameObject.AddComponent<Hide>().bool2 = true;
 		hide.gameObject.AddComponent<j>().STATE = 2;
 		largen.gameObject.AddComponent<j>().STATE = 2;
