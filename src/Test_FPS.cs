@@ -16,15 +16,15 @@ public class Test_FPS : MonoBehaviour
 	public virtual void Start()
 	{
 		// Starts the first interval at load time, not at the first frame.
-		this.lastInterval = ((double)Time.realtimeSinceStartup);
+		this.lastInterval = Time.realtimeSinceStartup;
 		this.frames = 0;
 	}
 
 	public virtual void OnGUI()
 	{
-		GUILayout.BeginHorizontal(new GUILayoutOption[0]);
-		GUILayout.Space(((float)Screen.width) * 0.5f);
-		GUILayout.Label(Boo.Lang.Runtime.RuntimeServices.op_Addition(string.Empty, this.fps.ToString("f2")), new GUILayoutOption[0]);
+		GUILayout.BeginHorizontal();
+		GUILayout.Space(Screen.width * 0.5f);
+		GUILayout.Label(this.fps.ToString("f2"));
 		GUILayout.EndHorizontal();
 	}
 
@@ -36,9 +36,9 @@ public class Test_FPS : MonoBehaviour
 		if (timeNow > this.lastInterval + this.updateInterval)
 		{
 			// Frames divided by real elapsed time, so pausing timeScale does not affect it.
-			this.fps = ((float)(((double)this.frames) / (timeNow - ((double)this.lastInterval))));
+			this.fps = (float)(this.frames / (timeNow - this.lastInterval));
 			this.frames = 0;
-			this.lastInterval = ((double)timeNow);
+			this.lastInterval = timeNow;
 		}
 	}
 

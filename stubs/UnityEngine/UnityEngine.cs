@@ -262,18 +262,16 @@ public static class Screen
 	public static int width = 640;
 }
 
-public class GUILayoutOption { }
-
 // A text screen: a label is written when it differs from the one shown before.
 public static class GUILayout
 {
 	static string shown;
 
-	public static void BeginHorizontal(params GUILayoutOption[] options) { }
+	public static void BeginHorizontal() { }
 	public static void Space(float pixels) { }
 	public static void EndHorizontal() { }
 
-	public static void Label(string text, params GUILayoutOption[] options)
+	public static void Label(string text)
 	{
 		if (text != shown)
 			Console.WriteLine(shown = text);
