@@ -37,11 +37,11 @@ speedUp.speedUpEffectPoint.parent = tank.transform;
 if (skill == "Hide")
 	tank.AddComponent<Hide>().bool2 = true;
 if (skill == "Largen")
-	tank.AddComponent<j>().STATE = 2;
+	tank.AddComponent<Largen>().STATE = 2;
 if (skill == "Minify")
-	tank.AddComponent<l>().STATE = 2;
+	tank.AddComponent<Minify>().STATE = 2;
 if (skill == "Levitation")
-	tank.AddComponent<k>().STATE = 2;
+	tank.AddComponent<Levitation>().STATE = 2;
 
 GameObject plane = new GameObject("FlyingUnit");
 plane.transform.eulerAngles = new Vector3(20, 90, 10);

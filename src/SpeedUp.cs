@@ -13,9 +13,9 @@ public class SpeedUp : MonoBehaviour
 	public Transform speedUpEffectPoint;
 	public GameObject speedUpEffectObj;
 	public Hide ownHideSkill;
-	public j ownLargenSkill;
-	public l ownMinifySkill;
-	public k ownLevitationSkill;
+	public Largen ownLargenSkill;
+	public Minify ownMinifySkill;
+	public Levitation ownLevitationSkill;
 	public string ownWhatSkill;
 	public FeiJiControl feiJiControl;
 	public virtual void Update()
@@ -82,23 +82,23 @@ public class SpeedUp : MonoBehaviour
 		}
 		else
 		{
-			if (this.transform.root.GetComponentInChildren<j>() != null)
+			if (this.transform.root.GetComponentInChildren<Largen>() != null)
 			{
-				this.ownLargenSkill = this.transform.root.GetComponentInChildren<j>();
+				this.ownLargenSkill = this.transform.root.GetComponentInChildren<Largen>();
 				this.ownWhatSkill = "Largen";
 			}
 			else
 			{
-				if (this.transform.root.GetComponentInChildren<l>() != null)
+				if (this.transform.root.GetComponentInChildren<Minify>() != null)
 				{
-					this.ownMinifySkill = this.transform.root.GetComponentInChildren<l>();
+					this.ownMinifySkill = this.transform.root.GetComponentInChildren<Minify>();
 					this.ownWhatSkill = "Minify";
 				}
 				else
 				{
-					if (this.transform.root.GetComponentInChildren<k>() != null)
+					if (this.transform.root.GetComponentInChildren<Levitation>() != null)
 					{
-						this.ownLevitationSkill = this.transform.root.GetComponentInChildren<k>();
+						this.ownLevitationSkill = this.transform.root.GetComponentInChildren<Levitation>();
 						this.ownWhatSkill = "Levitation";
 					}
 				}

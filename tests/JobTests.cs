@@ -129,10 +129,10 @@ public class JobTests
 		flying.feiJiControl = flying.gameObject.AddComponent<FeiJiControl>();
 		flying.gameObject.AddComponent<Hide>().bool2 = true;
 		hide.gameObject.AddComponent<Hide>().bool2 = true;
-		hide.gameObject.AddComponent<j>().STATE = 2;
-		largen.gameObject.AddComponent<j>().STATE = 2;
-		minify.gameObject.AddComponent<l>().STATE = 2;
-		levitation.gameObject.AddComponent<k>().STATE = 2;
+		hide.gameObject.AddComponent<Largen>().STATE = 2;
+		largen.gameObject.AddComponent<Largen>().STATE = 2;
+		minify.gameObject.AddComponent<Minify>().STATE = 2;
+		levitation.gameObject.AddComponent<Levitation>().STATE = 2;
 		Frames(1);
 		Assert.Equal(7, flying.touchaddforce.tankspd);
 		Assert.Null((object)flying.speedUpEffectObj);
