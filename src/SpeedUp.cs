@@ -20,20 +20,20 @@ public class SpeedUp : MonoBehaviour
 	public FeiJiControl feiJiControl;
 	public virtual void Update()
 	{
-		if (this.@bool == true)
+		if (this.@bool)
 		{
 			this.time = Time.time;
 			this.@bool = false;
 			this.bool2 = true;
 			this.touchaddforce.is_speedup = true;
 			// Cast truncates, e.g. spd 3 gives 7, not 7.5.
-			this.touchaddforce.tankspd = ((int)(this.playerproperty.spd * 2.5f));
+			this.touchaddforce.tankspd = (int)(this.playerproperty.spd * 2.5f);
 			// Flying units get no effect object, so speedUpEffectObj stays null for them.
 			if (this.feiJiControl == null)
 			{
 				if (this.speedUpEffectObj != null)
 					UnityEngine.Object.Destroy(this.speedUpEffectObj);
-				this.speedUpEffectObj = ((GameObject)UnityEngine.Object.Instantiate(this.playerTankObjControl.speedUpEffect, this.speedUpEffectPoint.position, this.speedUpEffectPoint.rotation));
+				this.speedUpEffectObj = (GameObject)UnityEngine.Object.Instantiate(this.playerTankObjControl.speedUpEffect, this.speedUpEffectPoint.position, this.speedUpEffectPoint.rotation);
 				this.speedUpEffectObj.name = "SpeedUpEffect";
 				this.speedUpEffectObj.transform.parent = this.speedUpEffectPoint;
 			}
@@ -111,28 +111,26 @@ public class SpeedUp : MonoBehaviour
 	/// </summary>
 	public virtual void CheckSkillState()
 	{
-		bool flag = true;
-		string skillName = this.ownWhatSkill;
-		if (skillName == "Hide")
+		if (this.ownWhatSkill == "Hide")
 		{
-			if (this.ownHideSkill.bool2 == flag && this.speedUpEffectObj != null)
+			if (this.ownHideSkill.bool2 && this.speedUpEffectObj != null)
 			{
 				foreach (Renderer effectRenderer in this.speedUpEffectObj.GetComponentsInChildren<Renderer>())
 				{
-					effectRenderer.renderer.enabled = false;
+					effectRenderer.enabled = false;
 				}
 			}
 		}
 		else
 		{
-			if (skillName == "Largen")
+			if (this.ownWhatSkill == "Largen")
 			{
 				if (this.ownLargenSkill.STATE == 2 && this.speedUpEffectObj != null)
 					UnityEngine.Object.Destroy(this.speedUpEffectObj);
 			}
 			else
 			{
-				if (skillName == "Minify")
+				if (this.ownWhatSkill == "Minify")
 				{
 					if (this.ownMinifySkill.STATE == 2 && this.speedUpEffectObj != null)
 					{
@@ -141,13 +139,13 @@ public class SpeedUp : MonoBehaviour
 				}
 				else
 				{
-					if (skillName == "Levitation")
+					if (this.ownWhatSkill == "Levitation")
 					{
 						if (this.ownLevitationSkill.STATE == 2 && this.speedUpEffectObj != null)
 						{
 							foreach (Renderer effectRenderer in this.speedUpEffectObj.GetComponentsInChildren<Renderer>())
 							{
-								effectRenderer.renderer.enabled = false;
+								effectRenderer.enabled = false;
 							}
 						}
 					}

@@ -39,7 +39,7 @@ public class TestAddTypeNum : MonoBehaviour
 	/// </summary>
 	public virtual string GetNewVersion()
 	{
-		if (this.checkUpdateFinish != true)
+		if (!this.checkUpdateFinish)
 		{
 			return null;
 		}

@@ -7,7 +7,7 @@ public class TestStartServer : MonoBehaviour
 	public bool @bool;
 	public virtual void Update()
 	{
-		if (this.@bool == true)
+		if (this.@bool)
 		{
 			this.@bool = false;
 			// Allows three connections on the shared port.
